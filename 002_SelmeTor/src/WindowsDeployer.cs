@@ -1,0 +1,29 @@
+using System.Threading;
+using System.Windows.Forms;
+using SelmeTor.Properties;
+using Microsoft.Win32;
+using System.Security.Cryptography;
+using RestSharp;
+
+namespace SelmeTor
+{
+	/// <summary>
+	/// What to do when a pre-execution check fails.
+	/// </summary>
+	enum ActionOnCheckFailure
+	{
+		ContinueExecution,
+		ExitExecution,
+		SkipExecution
+	}
+
+	/// <summary>
+	/// Scope at which an execution runs: device, global attributes or user.
+	/// </summary>
+	enum ExecutionContext
+	{
+		DeviceLevel,
+		GlobalAttributes,
+		UserLevel
+	}
+}
