@@ -263,7 +263,7 @@ namespace SelmeTor
                         else
                         {
                             fileProperties.preCheck = null;
-                            MessageBox.Show(this, Properties.Resources.INVALID_FILEPATH_MSG, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show(this, string.Format(Properties.Resources.INVALID_FILEPATH_MSG, PreExecutionPath.Text), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return;
                         }
                     }
@@ -290,7 +290,7 @@ namespace SelmeTor
                         else
                         {
                             fileProperties.preCheck = null;
-                            MessageBox.Show(this, Properties.Resources.INVALID_FOLDERPATH_MSG, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show(this, string.Format(Properties.Resources.INVALID_FOLDERPATH_MSG, PreExecutionPath.Text), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return;
                         }
                     }
@@ -316,7 +316,7 @@ namespace SelmeTor
                         else
                         {
                             fileProperties.preCheck = null;
-                            MessageBox.Show(this, Properties.Resources.INVALID_SERVICE_MSG, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show(this, string.Format(Properties.Resources.INVALID_SERVICE_MSG, PreExecutionPath.Text), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return;
                         }
 
@@ -394,7 +394,7 @@ namespace SelmeTor
                         else
                         {
                             fileProperties.postCheck = null;
-                            MessageBox.Show(this, Properties.Resources.INVALID_FILEPATH_MSG, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show(this, string.Format(Properties.Resources.INVALID_FILEPATH_MSG, PostExecutionPath.Text), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return;
                         }
                     }
@@ -421,7 +421,7 @@ namespace SelmeTor
                         else
                         {
                             fileProperties.postCheck = null;
-                            MessageBox.Show(this, Properties.Resources.INVALID_FOLDERPATH_MSG, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show(this, string.Format(Properties.Resources.INVALID_FOLDERPATH_MSG, PostExecutionPath.Text), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return;
                         }
                     }
@@ -447,7 +447,7 @@ namespace SelmeTor
                         else
                         {
                             fileProperties.postCheck = null;
-                            MessageBox.Show(this, Properties.Resources.INVALID_SERVICE_MSG, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show(this, string.Format(Properties.Resources.INVALID_SERVICE_MSG, PostExecutionPath.Text), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return;
                         }
                     }

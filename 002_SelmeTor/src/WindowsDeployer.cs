@@ -1,3 +1,4 @@
+using System;
 using System.Threading;
 using System.Windows.Forms;
 using SelmeTor.Properties;
@@ -25,5 +26,18 @@ namespace SelmeTor
 		DeviceLevel,
 		GlobalAttributes,
 		UserLevel
+	}
+
+	/// <summary>
+	/// The start: shows the main window listing the files given as arguments.
+	/// </summary>
+	static class WindowsDeployer
+	{
+		[STAThread]
+		static void Main(string[] args)
+		{
+			Application.EnableVisualStyles();
+			Application.Run(new MimeTro(args));
+		}
 	}
 }
