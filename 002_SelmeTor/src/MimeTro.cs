@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Helper;
@@ -18,6 +20,7 @@ namespace SelmeTor
 
         private DataGridView FilesGrid;
         private Button PropertiesButton;
+        private readonly Dictionary<Icon, Bitmap> iconBitmaps = new Dictionary<Icon, Bitmap>();
 
         public MimeTro(string[] fileNames)
         {
@@ -39,13 +42,19 @@ namespace SelmeTor
         }
 
         /// <summary>
-        /// Shows each file's icon as a bitmap, which the image column paints everywhere.
+        /// Shows each file's icon as a bitmap, which the image column paints everywhere; each icon is
+        /// converted once, not on every paint.
         /// </summary>
         private void FilesGrid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
-            if (e.Value is System.Drawing.Icon icon)
+            if (e.Value is Icon icon)
             {
-                e.Value = icon.ToBitmap();
+                if (!iconBitmaps.TryGetValue(icon, out Bitmap bitmap))
+                {
+                    bitmap = icon.ToBitmap();
+                    iconBitmaps.Add(icon, bitmap);
+                }
+                e.Value = bitmap;
                 e.FormattingApplied = true;
             }
         }
