@@ -29,14 +29,17 @@ namespace SelmeTor.Tests
         }
 
         /// <summary>
-        /// Opens the dialog of a file's row in the main window, as its Properties button does.
+        /// Opens the dialog of a file's row in the main window, as its Properties button does, with
+        /// the row's Execute box ticked or not.
         /// </summary>
-        void Open()
+        void Open(bool execute = false)
         {
             MimeTro main = new MimeTro(new[] { Ui.NewFile(FileName) });
             mainWindows.Add(main);
             main.Show();
-            dialog = new PropertiesForm(Ui.Get<DataGridView>(main, "FilesGrid").Rows[0]);
+            DataGridViewRow row = Ui.Get<DataGridView>(main, "FilesGrid").Rows[0];
+            row.Cells[Constants.DATA_GRID_COLUMN_EXECUTE].Value = execute;
+            dialog = new PropertiesForm(row);
             dialog.Show();
         }
 
@@ -104,7 +107,7 @@ namespace SelmeTor.Tests
         [Fact]
         public void NewFile_OpensWithDefaults_AndASavedEntryReopensWithItsValues()
         {
-            Open();
+            Open(execute: true);
             Assert.Equal("File Exists", Control<ComboBox>("PreExecutionComboBox").Text);
             Assert.Equal("Continue Execution", Control<ComboBox>("PreExecutionCheckFailure").Text);
             Assert.Equal("File Exists", Control<ComboBox>("PostExecutionComboBox").Text);
@@ -118,6 +121,7 @@ namespace SelmeTor.Tests
             Control<TextBox>("CommandLineArguments").Text = "/quiet";
             Control<RadioButton>("UserLevel").Checked = true;
             Assert.Null(Save());
+            Assert.True(Saved.Execute);
 
             Open();
             Assert.True(Control<CheckBox>("PreExecutionCheckox").Checked);

@@ -225,6 +225,7 @@ namespace SelmeTor
             FileProperties fileProperties = new FileProperties();
             fileProperties.fileInfo = new FileInformation();
             fileProperties.fileInfo.filename = nameOfCurrentFile;
+            fileProperties.Execute = this.fileProperties.Execute;
             
             // Path shape rule: an optional drive prefix such as "C:\", then any number of segments
             // each ending in a backslash, then an optional last segment. No part may contain : * ?
@@ -801,16 +802,15 @@ namespace SelmeTor
 
         /// <summary>
         /// When the box is empty, this shows the field's name for one second at the box's top-left
-        /// corner, because the three narrow registry boxes have no labels. A new ToolTip is created
-        /// on each entry.
+        /// corner, because the three narrow registry boxes have no labels. The form's toolTip1, which
+        /// also shows the hover text, shows it, so no ToolTip is made on each entry.
         /// </summary>
         private void PreRegistryKey_Enter(object sender, EventArgs e)
         {
             if(string.IsNullOrWhiteSpace(PreRegistryKey.Text))
             {
                 TextBox senderTextBox = (TextBox)sender;
-                ToolTip toolTip = new ToolTip();
-                toolTip.Show("Registry Key", senderTextBox, 0, 0, 1000);
+                toolTip1.Show("Registry Key", senderTextBox, 0, 0, 1000);
             }
         }
         private void PreValueName_Enter(object sender, EventArgs e)
@@ -818,8 +818,7 @@ namespace SelmeTor
             if (string.IsNullOrWhiteSpace(PreValueName.Text))
             {
                 TextBox senderTextBox = (TextBox)sender;
-                ToolTip toolTip = new ToolTip();
-                toolTip.Show("Value Name", senderTextBox, 0, 0, 1000);
+                toolTip1.Show("Value Name", senderTextBox, 0, 0, 1000);
             }
         }
         private void PreValueData_Enter(object sender, EventArgs e)
@@ -827,8 +826,7 @@ namespace SelmeTor
             if (string.IsNullOrWhiteSpace(PreValueData.Text))
             {
                 TextBox senderTextBox = (TextBox)sender;
-                ToolTip toolTip = new ToolTip();
-                toolTip.Show("Value Data", senderTextBox, 0, 0, 1000);
+                toolTip1.Show("Value Data", senderTextBox, 0, 0, 1000);
             }
         }
 
@@ -837,8 +835,7 @@ namespace SelmeTor
             if (string.IsNullOrWhiteSpace(PostRegistryKey.Text))
             {
                 TextBox senderTextBox = (TextBox)sender;
-                ToolTip toolTip = new ToolTip();
-                toolTip.Show("Registry Key", senderTextBox, 0, 0, 1000);
+                toolTip1.Show("Registry Key", senderTextBox, 0, 0, 1000);
             }
         }
 
@@ -847,8 +844,7 @@ namespace SelmeTor
             if (string.IsNullOrWhiteSpace(PostValueName.Text))
             {
                 TextBox senderTextBox = (TextBox)sender;
-                ToolTip toolTip = new ToolTip();
-                toolTip.Show("Value Name", senderTextBox, 0, 0, 1000);
+                toolTip1.Show("Value Name", senderTextBox, 0, 0, 1000);
             }
         }
         private void PostValueData_Enter(object sender, EventArgs e)
@@ -856,8 +852,7 @@ namespace SelmeTor
             if (string.IsNullOrWhiteSpace(PostValueData.Text))
             {
                 TextBox senderTextBox = (TextBox)sender;
-                ToolTip toolTip = new ToolTip();
-                toolTip.Show("Value Data", senderTextBox, 0, 0, 1000);
+                toolTip1.Show("Value Data", senderTextBox, 0, 0, 1000);
             }
         }
 
