@@ -22,11 +22,14 @@ namespace SelmeTor.Tests
         }
 
         [Fact]
-        public void EncryptString_WithTheDefaultKey_GivesTheKnownCiphertext_AndDecryptsBack()
+        public void EncryptString_IsNewEachTime_AndDecryptsBackWithTheKeyOfTheSettings()
         {
-            // AES-256-CBC, the key's UTF-8 bytes, a zero IV, PKCS7: the same bytes as openssl gives.
-            Assert.Equal("Wp82H8/bNwH6ptZGxt607w==", EncryptionHelper.EncryptString("s3cret!"));
-            Assert.Equal("pass word", EncryptionHelper.DecryptString(EncryptionHelper.EncryptString("pass word")));
+            // "s3cret!" as openssl gives it: AES-256-CBC, PKCS7, the UTF-8 bytes of the key that
+            // tests/App.config sets, and a random IV put in front.
+            Assert.Equal("s3cret!", EncryptionHelper.DecryptString("E2IV3Dsl4r250QmY1xPdwL3Pukf3nCr52M5HR57NV7k="));
+            string first = EncryptionHelper.EncryptString("pass word");
+            Assert.NotEqual(first, EncryptionHelper.EncryptString("pass word"));
+            Assert.Equal("pass word", EncryptionHelper.DecryptString(first));
         }
 
         [Fact]
@@ -36,6 +39,8 @@ namespace SelmeTor.Tests
             Tuple<string, string> second = EncryptionHelper.EncryptEx("pass word", "key one");
             Assert.NotEqual(first.Item1, second.Item1);
             Assert.Equal("pass word", EncryptionHelper.DecryptEx(first.Item1, first.Item2, "key one"));
+            Tuple<string, string> withDefaultKey = EncryptionHelper.EncryptEx("pass word");
+            Assert.Equal("pass word", EncryptionHelper.DecryptEx(withDefaultKey.Item1, withDefaultKey.Item2, "a-32-character-key-for-the-tests"));
 
             string withWrongKey;
             try
@@ -62,14 +67,13 @@ namespace SelmeTor.Tests
         }
 
         [Fact]
-        public void AreWeRunningFromSourceCode_LooksForAPdbInTheCurrentFolder()
+        public void AreWeRunningFromSourceCode_LooksForAPdbBesideTheProgram_NotInTheCurrentFolder()
         {
+            // The tests run from their build folder, where dotnet build puts a .pdb.
             string current = Environment.CurrentDirectory;
             try
             {
                 Environment.CurrentDirectory = folder;
-                Assert.False(Common.AreWeRunningFromSourceCode());
-                File.WriteAllText(Path.Combine(folder, "App.pdb"), "");
                 Assert.True(Common.AreWeRunningFromSourceCode());
             }
             finally

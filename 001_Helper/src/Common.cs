@@ -52,7 +52,7 @@ namespace Helper
             bool isDebuggingMode = false;
 
             // if any .pdb file exists in the folder where .exe exists then I can say that we are debugging from the source code 
-            if (Directory.EnumerateFiles(Directory.GetCurrentDirectory(), "*.*", SearchOption.TopDirectoryOnly).Where(s => s.EndsWith(Constants.PDB_EXTENSION)).Count() > 0)
+            if (Directory.EnumerateFiles(AppDomain.CurrentDomain.BaseDirectory, "*.*", SearchOption.TopDirectoryOnly).Where(s => s.EndsWith(Constants.PDB_EXTENSION)).Count() > 0)
             {
                 isDebuggingMode = true;
             }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 
 namespace Helper
@@ -59,7 +60,8 @@ namespace Helper
         public const string CODE_VARIABLE_REFERENCE_EXPRESSION_TODAY = "today";
 
         public const string TO_STRING_METHOD_NAME = "ToString";
-        public const string IES_ENCRYPTION_KEY = "YOUR-32-CHARACTER-ENCRYPTION-KEY";
+        // The default encryption key: the IES_ENCRYPTION_KEY entry of appSettings in the program's .config file
+        public static readonly string IES_ENCRYPTION_KEY = ConfigurationManager.AppSettings["IES_ENCRYPTION_KEY"];
 
         // Common messages
         public const string FILE_ALREADY_EXISTS_ERROR_MSG = "File already exists!";

@@ -21,23 +21,24 @@ namespace Helper
         /// 7. this is handled by the default PADDING => OPTION
         /// </summary>
         /// <param name="plainText"></param>
-        /// <param name="encryptionKey"> The UTF8 bytes of this string are used directly as the AES key</param>
-        /// <returns></returns>
-        public static string EncryptString(string plainText, string encryptionKey = Constants.IES_ENCRYPTION_KEY)
+        /// <param name="encryptionKey"> The UTF8 bytes of this string are used directly as the AES key (null: the default key)</param>
+        /// <returns>Base64 of the random IV of this call followed by the encrypted bytes</returns>
+        public static string EncryptString(string plainText, string encryptionKey = null)
         {
-            byte[] iv = new byte[16];
+            byte[] iv;
             byte[] encryptedMemory;
 
             using (Aes aes = Aes.Create())
             {
-                aes.Key = Encoding.UTF8.GetBytes(encryptionKey);
-                aes.IV = iv;
+                aes.Key = Encoding.UTF8.GetBytes(encryptionKey ?? key);
+                iv = aes.IV;
                 ICryptoTransform cryptoTransform = aes.CreateEncryptor(aes.Key, aes.IV);
 
                 // memoryStream never returns the bytes unless we close it.. when we do close it.. memory stream can no longer be accessed and bytes are lost :(
                 // to fight back this "NOT ALLOWING.. we use ToArray()" this just converts the memory stream into array of bytes and bam!! 
                 using (MemoryStream ms = new MemoryStream())
                 {
+                    ms.Write(iv, 0, iv.Length);
                     using (CryptoStream cs = new CryptoStream(ms, cryptoTransform, CryptoStreamMode.Write))
                     {
                         using (StreamWriter sw = new StreamWriter(cs))
@@ -56,26 +57,28 @@ namespace Helper
         }
 
         /// <summary>
-        /// Firstly we know that in EncryptString() function we had a IV(initializationvector) bunch of 0's.
+        /// Firstly we know that in EncryptString() function we had a random IV(initializationvector) of 16 bytes.
         /// That Iv with xor operation made the password encrypted and sent to the pipeline/stream
         /// so that means we need to decrypt the ipheredText to get the plainText....
-        /// So IV is basically string of 0's so we have to make our own IV[16] bytes bunch of 0's
+        /// EncryptString() put that IV in front of the encrypted bytes, so the first 16 bytes are taken back as the IV
         /// So we will create bytes array of ipheredText strings
-        /// Later the above process just does the reverse we had done in Encryption only del var IV have to be created
+        /// Later the above process just does the reverse we had done in Encryption on the bytes after the IV
         /// </summary>
         /// <param name="cipherText"></param>
+        /// <param name="encryptionKey">The key EncryptString() was given (null: the default key)</param>
         /// <returns></returns>
-        public static string DecryptString(string cipherText)
+        public static string DecryptString(string cipherText, string encryptionKey = null)
         {
             byte[] iv = new byte[16];
             byte[] cipherTextBytes = Convert.FromBase64String(cipherText);
+            Buffer.BlockCopy(cipherTextBytes, 0, iv, 0, iv.Length);
             using (Aes aes = Aes.Create())
             {
-                aes.Key = Encoding.UTF8.GetBytes(key);
+                aes.Key = Encoding.UTF8.GetBytes(encryptionKey ?? key);
                 aes.IV = iv;
                 ICryptoTransform cryptoTransform = aes.CreateDecryptor(aes.Key, aes.IV);
 
-                using (MemoryStream ms = new MemoryStream(cipherTextBytes))
+                using (MemoryStream ms = new MemoryStream(cipherTextBytes, iv.Length, cipherTextBytes.Length - iv.Length))
                 {
                     using (CryptoStream cs = new CryptoStream(ms, cryptoTransform, CryptoStreamMode.Read))
                     {
@@ -101,7 +104,7 @@ namespace Helper
         /// <param name="password"></param>
         /// <param name="encryptionKey"></param>
         /// <returns></returns>
-        public static Tuple<string, string> EncryptEx(string password, string encryptionKey = Constants.IES_ENCRYPTION_KEY)
+        public static Tuple<string, string> EncryptEx(string password, string encryptionKey = null)
         {
             byte[] iv = new byte[16];
             using (RandomNumberGenerator rng = RandomNumberGenerator.Create())
@@ -110,7 +113,7 @@ namespace Helper
             }
 
             // SHA-256 algorithm
-            using (Rfc2898DeriveBytes pbkdf2 = new Rfc2898DeriveBytes(encryptionKey, iv, 10000, HashAlgorithmName.SHA256))
+            using (Rfc2898DeriveBytes pbkdf2 = new Rfc2898DeriveBytes(encryptionKey ?? EncryptionHelper.key, iv, 10000, HashAlgorithmName.SHA256))
             {
                 byte[] key = pbkdf2.GetBytes(32); // 256 bits for AES-256
                 string outputAesIV = string.Empty;
@@ -162,7 +165,7 @@ namespace Helper
         /// <param name="vectorBase64"></param>
         /// <param name="encryptionKey"></param>
         /// <returns></returns>
-        public static string DecryptEx(string encryptedPassword, string vectorBase64, string encryptionKey = Constants.IES_ENCRYPTION_KEY)
+        public static string DecryptEx(string encryptedPassword, string vectorBase64, string encryptionKey = null)
         {
             byte[] encryptedWithIV = Convert.FromBase64String(encryptedPassword);
 
@@ -173,7 +176,7 @@ namespace Helper
             Buffer.BlockCopy(encryptedWithIV, iv.Length, encryptedMemory, 0, encryptedMemory.Length);
 
             // SHA-256 algorithm
-            using (Rfc2898DeriveBytes pbkdf2 = new Rfc2898DeriveBytes(encryptionKey, iv, 10000, HashAlgorithmName.SHA256))
+            using (Rfc2898DeriveBytes pbkdf2 = new Rfc2898DeriveBytes(encryptionKey ?? EncryptionHelper.key, iv, 10000, HashAlgorithmName.SHA256))
             {
                 byte[] key = pbkdf2.GetBytes(32); // 256 bits for AES-256
 
