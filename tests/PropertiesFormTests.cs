@@ -58,7 +58,7 @@ namespace SelmeTor.Tests
 
         void SetPre(int type, string text, int action = 0)
         {
-            Set("PreExecutionCheckox", "PreExecutionComboBox", type, type == 2 ? "PreRegistryKey" : "PreExecutionPath", text, "PreExecutionCheckFailure", action);
+            Set("PreExecutionCheckbox", "PreExecutionComboBox", type, type == 2 ? "PreRegistryKey" : "PreExecutionPath", text, "PreExecutionCheckFailure", action);
         }
 
         void SetPost(int type, string text, int action = 0)
@@ -124,7 +124,7 @@ namespace SelmeTor.Tests
             Assert.True(Saved.Execute);
 
             Open();
-            Assert.True(Control<CheckBox>("PreExecutionCheckox").Checked);
+            Assert.True(Control<CheckBox>("PreExecutionCheckbox").Checked);
             Assert.Equal("Registry Exists", Control<ComboBox>("PreExecutionComboBox").Text);
             Assert.Equal(new[] { @"HKLM\Software\App", "Version", "1.0" }, new[] { "PreRegistryKey", "PreValueName", "PreValueData" }.Select(box => Control<TextBox>(box).Text));
             Assert.Equal("Skip Execution", Control<ComboBox>("PreExecutionCheckFailure").Text);
@@ -281,7 +281,7 @@ namespace SelmeTor.Tests
             Control<TextBox>("CommandLineArguments").Text = "/quiet";
             Control<RadioButton>("UserLevel").Checked = true;
             Control<Button>("ResetButton").PerformClick();
-            Assert.DoesNotContain(new[] { "PreExecutionCheckox", "PostExecutionCheckbox", "CommandLineArgumentCheck" }, box => Control<CheckBox>(box).Checked);
+            Assert.DoesNotContain(new[] { "PreExecutionCheckbox", "PostExecutionCheckbox", "CommandLineArgumentCheck" }, box => Control<CheckBox>(box).Checked);
             Assert.All(new[] { "PreExecutionPath", "PostExecutionPath", "CommandLineArguments" }, box => Assert.Equal("", Control<TextBox>(box).Text));
             Assert.Equal(0, Control<ComboBox>("PostExecutionComboBox").SelectedIndex);
             Assert.True(Control<RadioButton>("DeviceLevel").Checked);

@@ -8,7 +8,7 @@ namespace SelmeTor
     {
         FileProperties fileExists;
         private System.ComponentModel.IContainer components;
-        private CheckBox PreExecutionCheckox;
+        private CheckBox PreExecutionCheckbox;
         private CheckBox PostExecutionCheckbox;
         private CheckBox CommandLineArgumentCheck;
         private TextBox CommandLineArguments;
@@ -76,7 +76,7 @@ namespace SelmeTor
             {
                 if (fileExists.preCheck != null)
                 {
-                    PreExecutionCheckox.Checked = true;
+                    PreExecutionCheckbox.Checked = true;
                     // If a stored check has more than one type set, each later block overwrites
                     // the earlier ones. The dialog therefore shows the last non-null type in the
                     // order file, folder, service, registry.
@@ -116,7 +116,7 @@ namespace SelmeTor
                 }
                 else
                 {
-                    PreExecutionCheckox.Checked = false;
+                    PreExecutionCheckbox.Checked = false;
                     PreExecutionComboBox.SelectedIndex = 0;
                     PreExecutionCheckFailure.SelectedIndex = 0;
                 }
@@ -239,7 +239,7 @@ namespace SelmeTor
             // input invalid, so "aaaa" or "0000" is refused while "aaa" is accepted.
             string hasRepeated = @"(.)\1{3,}";
 
-            if (PreExecutionCheckox.Checked)
+            if (PreExecutionCheckbox.Checked)
             {
                 // preCheck is created before its fields are validated. Every failure path below
                 // sets it back to null and returns before Files.filesnew is touched, so a rejected
@@ -647,9 +647,9 @@ namespace SelmeTor
             return fileProperties;
         }
 
-        private void PreExecutionCheckox_CheckedChanged(object sender, EventArgs e)
+        private void PreExecutionCheckbox_CheckedChanged(object sender, EventArgs e)
         {
-            if (PreExecutionCheckox.Checked)
+            if (PreExecutionCheckbox.Checked)
             {
                 PreExecutionCheckFailure.Enabled = true;
                 PreExecutionComboBox.Enabled = true;
@@ -685,7 +685,7 @@ namespace SelmeTor
             }
             else
             {
-                PreExecutionCheckox.Checked = false;
+                PreExecutionCheckbox.Checked = false;
                 PreExecutionComboBox.SelectedIndex = 0;
                 PreExecutionCheckFailure.SelectedIndex = 0;
                 PreExecutionPath.Text = "";
@@ -747,7 +747,7 @@ namespace SelmeTor
             }
         }
 
-        private void radioButton3_CheckedChanged(object sender, EventArgs e)
+        private void UserLevel_CheckedChanged(object sender, EventArgs e)
         {
 
         }
@@ -868,7 +868,7 @@ namespace SelmeTor
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PropertiesForm));
-            this.PreExecutionCheckox = new System.Windows.Forms.CheckBox();
+            this.PreExecutionCheckbox = new System.Windows.Forms.CheckBox();
             this.PostExecutionCheckbox = new System.Windows.Forms.CheckBox();
             this.CommandLineArgumentCheck = new System.Windows.Forms.CheckBox();
             this.CommandLineArguments = new System.Windows.Forms.TextBox();
@@ -896,17 +896,17 @@ namespace SelmeTor
             this.groupBox1.SuspendLayout();
             this.SuspendLayout();
             // 
-            // PreExecutionCheckox
+            // PreExecutionCheckbox
             // 
-            this.PreExecutionCheckox.AutoSize = true;
-            this.PreExecutionCheckox.Location = new System.Drawing.Point(25, 78);
-            this.PreExecutionCheckox.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-            this.PreExecutionCheckox.Name = "PreExecutionCheckox";
-            this.PreExecutionCheckox.Size = new System.Drawing.Size(161, 21);
-            this.PreExecutionCheckox.TabIndex = 1;
-            this.PreExecutionCheckox.Text = "Pre-&Execution Check";
-            this.PreExecutionCheckox.UseVisualStyleBackColor = true;
-            this.PreExecutionCheckox.CheckedChanged += new System.EventHandler(this.PreExecutionCheckox_CheckedChanged);
+            this.PreExecutionCheckbox.AutoSize = true;
+            this.PreExecutionCheckbox.Location = new System.Drawing.Point(25, 78);
+            this.PreExecutionCheckbox.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
+            this.PreExecutionCheckbox.Name = "PreExecutionCheckbox";
+            this.PreExecutionCheckbox.Size = new System.Drawing.Size(161, 21);
+            this.PreExecutionCheckbox.TabIndex = 1;
+            this.PreExecutionCheckbox.Text = "Pre-&Execution Check";
+            this.PreExecutionCheckbox.UseVisualStyleBackColor = true;
+            this.PreExecutionCheckbox.CheckedChanged += new System.EventHandler(this.PreExecutionCheckbox_CheckedChanged);
             // 
             // PostExecutionCheckbox
             // 
@@ -1167,7 +1167,7 @@ namespace SelmeTor
             this.UserLevel.TabIndex = 17;
             this.UserLevel.Text = "&User Level";
             this.UserLevel.UseVisualStyleBackColor = true;
-            this.UserLevel.CheckedChanged += new System.EventHandler(this.radioButton3_CheckedChanged);
+            this.UserLevel.CheckedChanged += new System.EventHandler(this.UserLevel_CheckedChanged);
             // 
             // GlobalCredentials
             // 
@@ -1219,7 +1219,7 @@ namespace SelmeTor
             this.Controls.Add(this.CommandLineArguments);
             this.Controls.Add(this.CommandLineArgumentCheck);
             this.Controls.Add(this.PostExecutionCheckbox);
-            this.Controls.Add(this.PreExecutionCheckox);
+            this.Controls.Add(this.PreExecutionCheckbox);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
             this.MaximizeBox = false;
