@@ -1,6 +1,7 @@
 using System;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using Helper;
 
 namespace SelmeTor
 {
@@ -56,7 +57,7 @@ namespace SelmeTor
             // The row must be bound to an IconFileInfo, or the cast throws. Its Name is the key
             // used to find and store this file's entry in Files.filesnew.
             IconFileInfo file = (IconFileInfo)dataGridViewRow.DataBoundItem;
-            Text = string.Format("\"{0}\" Properties", file.Name);
+            Text = string.Format(Constants.NAME_OF_PROPERTIES_FORM, file.Name);
             Update();
 
             fileProperties.fileInfo = new FileInformation
@@ -231,13 +232,13 @@ namespace SelmeTor
             // each ending in a backslash, then an optional last segment. No part may contain : * ?
             // " < > |. For example, "C:\Temp\app.exe" matches, but "C:Temp" does not, because its
             // colon is not part of a drive prefix.
-            string pattern = @"^(([a-zA-Z]:\\)?[^:*?""<>|]+\\)*([^:*?""<>|]+)?$";
+            string fileFolderPattern = Constants.REGEX_PATTERN_FOR_FILE_FOLDER;
             // Rejects &, <, >, ' or " anywhere in the text. For service names, registry fields and
             // exit codes, this is the only character check applied.
-            string pattern1 = @"^[^&<>'""]*$";
+            string specialXmlCharactersPattern = Constants.REGEX_PATTERN_FOR_CHECKING_SPECIAL_XML_CHARACTERS;
             // Matches any character that appears four or more times in a row. A match makes the
             // input invalid, so "aaaa" or "0000" is refused while "aaa" is accepted.
-            string hasRepeated = @"(.)\1{3,}";
+            string hasRepeated = Constants.REGEX_FOR_CHECKING_REPETITIVE_CHARS;
 
             if (PreExecutionCheckbox.Checked)
             {
@@ -249,7 +250,7 @@ namespace SelmeTor
                 {
                     if (!string.IsNullOrWhiteSpace(PreExecutionPath.Text))
                     {
-                        if(Regex.IsMatch(PreExecutionPath.Text, pattern) && Regex.IsMatch(PreExecutionPath.Text, pattern1)
+                        if(Regex.IsMatch(PreExecutionPath.Text, fileFolderPattern) && Regex.IsMatch(PreExecutionPath.Text, specialXmlCharactersPattern)
                             && !Regex.IsMatch(PreExecutionPath.Text, hasRepeated))
                         {
                             // ActionOnCheckFailure follows the item order of
@@ -279,7 +280,7 @@ namespace SelmeTor
                 {
                     if (!string.IsNullOrWhiteSpace(PreExecutionPath.Text))
                     {
-                        if (Regex.IsMatch(PreExecutionPath.Text, pattern) && Regex.IsMatch(PreExecutionPath.Text, pattern1)
+                        if (Regex.IsMatch(PreExecutionPath.Text, fileFolderPattern) && Regex.IsMatch(PreExecutionPath.Text, specialXmlCharactersPattern)
                             && !Regex.IsMatch(PreExecutionPath.Text, hasRepeated))
                         {
                             fileProperties.preCheck.folderType = new FolderType
@@ -306,7 +307,7 @@ namespace SelmeTor
                 {
                     if (!string.IsNullOrWhiteSpace(PreExecutionPath.Text))
                     {
-                        if(Regex.IsMatch(PreExecutionPath.Text, pattern1) && !Regex.IsMatch(PreExecutionPath.Text, hasRepeated))
+                        if(Regex.IsMatch(PreExecutionPath.Text, specialXmlCharactersPattern) && !Regex.IsMatch(PreExecutionPath.Text, hasRepeated))
                         {
                             fileProperties.preCheck.serviceType = new ServiceType
                             {
@@ -337,19 +338,20 @@ namespace SelmeTor
                         // A key that fails the character checks is not stored and produces no
                         // message. Only a blank key is reported. The value name below follows the
                         // same rule.
-                        if(Regex.IsMatch(PreRegistryKey.Text, pattern1) && !Regex.IsMatch(PreRegistryKey.Text, hasRepeated))
+                        if(Regex.IsMatch(PreRegistryKey.Text, specialXmlCharactersPattern) && !Regex.IsMatch(PreRegistryKey.Text, hasRepeated))
                         {
                             fileProperties.preCheck.registryType.RegistryKey = PreRegistryKey.Text.Trim();
                         }
                         if (!string.IsNullOrWhiteSpace(PreValueName.Text))
                         {
-                            if (Regex.IsMatch(PreValueName.Text, pattern1) && !Regex.IsMatch(PreValueName.Text, hasRepeated))
+                            if (Regex.IsMatch(PreValueName.Text, specialXmlCharactersPattern) && !Regex.IsMatch(PreValueName.Text, hasRepeated))
                             {
                                 fileProperties.preCheck.registryType.ValueName = PreValueName.Text.Trim();
                             }
-                            // Value data is checked against pattern1 only, so repeated characters
-                            // are allowed in it. It is kept only when a value name is also given.
-                            if (!string.IsNullOrWhiteSpace(PreValueData.Text) && Regex.IsMatch(PreValueData.Text, pattern1))
+                            // Value data is checked against specialXmlCharactersPattern only, so
+                            // repeated characters are allowed in it. It is kept only when a value
+                            // name is also given.
+                            if (!string.IsNullOrWhiteSpace(PreValueData.Text) && Regex.IsMatch(PreValueData.Text, specialXmlCharactersPattern))
                             {
                                 fileProperties.preCheck.registryType.ValueData = PreValueData.Text.Trim();
                             }
@@ -380,7 +382,7 @@ namespace SelmeTor
                 {
                     if (!string.IsNullOrWhiteSpace(PostExecutionPath.Text))
                     {
-                        if (Regex.IsMatch(PostExecutionPath.Text, pattern) && Regex.IsMatch(PostExecutionPath.Text, pattern1)
+                        if (Regex.IsMatch(PostExecutionPath.Text, fileFolderPattern) && Regex.IsMatch(PostExecutionPath.Text, specialXmlCharactersPattern)
                             && !Regex.IsMatch(PostExecutionPath.Text, hasRepeated))
                         {
                             // The post list only has Continue (0) and Exit (1). Every index other
@@ -410,7 +412,7 @@ namespace SelmeTor
                 {
                     if (!string.IsNullOrWhiteSpace(PostExecutionPath.Text))
                     {
-                        if (Regex.IsMatch(PostExecutionPath.Text, pattern) && Regex.IsMatch(PostExecutionPath.Text, pattern1)
+                        if (Regex.IsMatch(PostExecutionPath.Text, fileFolderPattern) && Regex.IsMatch(PostExecutionPath.Text, specialXmlCharactersPattern)
                             && !Regex.IsMatch(PostExecutionPath.Text, hasRepeated))
                         {
                             fileProperties.postCheck.folderType = new FolderType
@@ -437,7 +439,7 @@ namespace SelmeTor
                 {
                     if (!string.IsNullOrWhiteSpace(PostExecutionPath.Text))
                     {
-                        if (Regex.IsMatch(PostExecutionPath.Text, pattern1) && !Regex.IsMatch(PostExecutionPath.Text, hasRepeated))
+                        if (Regex.IsMatch(PostExecutionPath.Text, specialXmlCharactersPattern) && !Regex.IsMatch(PostExecutionPath.Text, hasRepeated))
                         {
                             fileProperties.postCheck.serviceType = new ServiceType
                             {
@@ -464,17 +466,17 @@ namespace SelmeTor
                     if (!string.IsNullOrWhiteSpace(PostRegistryKey.Text))
                     {
                         fileProperties.postCheck.registryType = new RegistryType();
-                        if (Regex.IsMatch(PostRegistryKey.Text, pattern1) && !Regex.IsMatch(PostRegistryKey.Text, hasRepeated))
+                        if (Regex.IsMatch(PostRegistryKey.Text, specialXmlCharactersPattern) && !Regex.IsMatch(PostRegistryKey.Text, hasRepeated))
                         {
                             fileProperties.postCheck.registryType.RegistryKey = PostRegistryKey.Text.Trim();
                         }
                         if (!string.IsNullOrWhiteSpace(PostValueName.Text))
                         {
-                            if (Regex.IsMatch(PostValueName.Text, pattern1) && !Regex.IsMatch(PostValueName.Text, hasRepeated))
+                            if (Regex.IsMatch(PostValueName.Text, specialXmlCharactersPattern) && !Regex.IsMatch(PostValueName.Text, hasRepeated))
                             {
                                 fileProperties.postCheck.registryType.ValueName = PostValueName.Text.Trim();
                             }
-                            if (!string.IsNullOrWhiteSpace(PostValueData.Text) && Regex.IsMatch(PostValueData.Text, pattern1))
+                            if (!string.IsNullOrWhiteSpace(PostValueData.Text) && Regex.IsMatch(PostValueData.Text, specialXmlCharactersPattern))
                             {
                                 fileProperties.postCheck.registryType.ValueData = PostValueData.Text.Trim();
                             }
@@ -505,7 +507,7 @@ namespace SelmeTor
                         // four equal digits in a row is refused even though it parses. For
                         // example, 10000 fails.
                         if (int.TryParse(PostExecutionPath.Text, out result)
-                            && Regex.IsMatch(PostExecutionPath.Text, pattern1) && !Regex.IsMatch(PostExecutionPath.Text, hasRepeated))
+                            && Regex.IsMatch(PostExecutionPath.Text, specialXmlCharactersPattern) && !Regex.IsMatch(PostExecutionPath.Text, hasRepeated))
                         {
                             fileProperties.postCheck.processExitCode = new ProcessExitCode
                             {
@@ -810,7 +812,7 @@ namespace SelmeTor
             if(string.IsNullOrWhiteSpace(PreRegistryKey.Text))
             {
                 TextBox senderTextBox = (TextBox)sender;
-                toolTip1.Show("Registry Key", senderTextBox, 0, 0, 1000);
+                toolTip1.Show("Registry Key", senderTextBox, 0, 0, Constants.VISIBLE_TIME_FOR_TOOLTIP);
             }
         }
         private void PreValueName_Enter(object sender, EventArgs e)
@@ -818,7 +820,7 @@ namespace SelmeTor
             if (string.IsNullOrWhiteSpace(PreValueName.Text))
             {
                 TextBox senderTextBox = (TextBox)sender;
-                toolTip1.Show("Value Name", senderTextBox, 0, 0, 1000);
+                toolTip1.Show("Value Name", senderTextBox, 0, 0, Constants.VISIBLE_TIME_FOR_TOOLTIP);
             }
         }
         private void PreValueData_Enter(object sender, EventArgs e)
@@ -826,7 +828,7 @@ namespace SelmeTor
             if (string.IsNullOrWhiteSpace(PreValueData.Text))
             {
                 TextBox senderTextBox = (TextBox)sender;
-                toolTip1.Show("Value Data", senderTextBox, 0, 0, 1000);
+                toolTip1.Show("Value Data", senderTextBox, 0, 0, Constants.VISIBLE_TIME_FOR_TOOLTIP);
             }
         }
 
@@ -835,7 +837,7 @@ namespace SelmeTor
             if (string.IsNullOrWhiteSpace(PostRegistryKey.Text))
             {
                 TextBox senderTextBox = (TextBox)sender;
-                toolTip1.Show("Registry Key", senderTextBox, 0, 0, 1000);
+                toolTip1.Show("Registry Key", senderTextBox, 0, 0, Constants.VISIBLE_TIME_FOR_TOOLTIP);
             }
         }
 
@@ -844,7 +846,7 @@ namespace SelmeTor
             if (string.IsNullOrWhiteSpace(PostValueName.Text))
             {
                 TextBox senderTextBox = (TextBox)sender;
-                toolTip1.Show("Value Name", senderTextBox, 0, 0, 1000);
+                toolTip1.Show("Value Name", senderTextBox, 0, 0, Constants.VISIBLE_TIME_FOR_TOOLTIP);
             }
         }
         private void PostValueData_Enter(object sender, EventArgs e)
@@ -852,7 +854,7 @@ namespace SelmeTor
             if (string.IsNullOrWhiteSpace(PostValueData.Text))
             {
                 TextBox senderTextBox = (TextBox)sender;
-                toolTip1.Show("Value Data", senderTextBox, 0, 0, 1000);
+                toolTip1.Show("Value Data", senderTextBox, 0, 0, Constants.VISIBLE_TIME_FOR_TOOLTIP);
             }
         }
 
