@@ -536,11 +536,10 @@ namespace SelmeTor
                 // Only blank text is refused.
                 if (!string.IsNullOrWhiteSpace(CommandLineArguments.Text))
                 {
-         
-                        fileProperties.commandLineArguments = new CommandLineArguments
-                        {
-                            CommandLineArgument = CommandLineArguments.Text.ToString(),
-                        };
+                    fileProperties.commandLineArguments = new CommandLineArguments
+                    {
+                        CommandLineArgument = CommandLineArguments.Text,
+                    };
                 }
                 else
                 {
@@ -626,7 +625,7 @@ namespace SelmeTor
             // typed before, so the box starts with a value int.TryParse accepts.
             if (PostExecutionComboBox.SelectedIndex== 4)
             {
-                PostExecutionPath.Text = 0.ToString();
+                PostExecutionPath.Text = "0";
             }
         }
 
@@ -811,24 +810,21 @@ namespace SelmeTor
         {
             if(string.IsNullOrWhiteSpace(PreRegistryKey.Text))
             {
-                TextBox senderTextBox = (TextBox)sender;
-                toolTip1.Show("Registry Key", senderTextBox, 0, 0, Constants.VISIBLE_TIME_FOR_TOOLTIP);
+                toolTip1.Show("Registry Key", PreRegistryKey, 0, 0, Constants.VISIBLE_TIME_FOR_TOOLTIP);
             }
         }
         private void PreValueName_Enter(object sender, EventArgs e)
         {
             if (string.IsNullOrWhiteSpace(PreValueName.Text))
             {
-                TextBox senderTextBox = (TextBox)sender;
-                toolTip1.Show("Value Name", senderTextBox, 0, 0, Constants.VISIBLE_TIME_FOR_TOOLTIP);
+                toolTip1.Show("Value Name", PreValueName, 0, 0, Constants.VISIBLE_TIME_FOR_TOOLTIP);
             }
         }
         private void PreValueData_Enter(object sender, EventArgs e)
         {
             if (string.IsNullOrWhiteSpace(PreValueData.Text))
             {
-                TextBox senderTextBox = (TextBox)sender;
-                toolTip1.Show("Value Data", senderTextBox, 0, 0, Constants.VISIBLE_TIME_FOR_TOOLTIP);
+                toolTip1.Show("Value Data", PreValueData, 0, 0, Constants.VISIBLE_TIME_FOR_TOOLTIP);
             }
         }
 
@@ -836,8 +832,7 @@ namespace SelmeTor
         {
             if (string.IsNullOrWhiteSpace(PostRegistryKey.Text))
             {
-                TextBox senderTextBox = (TextBox)sender;
-                toolTip1.Show("Registry Key", senderTextBox, 0, 0, Constants.VISIBLE_TIME_FOR_TOOLTIP);
+                toolTip1.Show("Registry Key", PostRegistryKey, 0, 0, Constants.VISIBLE_TIME_FOR_TOOLTIP);
             }
         }
 
@@ -845,16 +840,14 @@ namespace SelmeTor
         {
             if (string.IsNullOrWhiteSpace(PostValueName.Text))
             {
-                TextBox senderTextBox = (TextBox)sender;
-                toolTip1.Show("Value Name", senderTextBox, 0, 0, Constants.VISIBLE_TIME_FOR_TOOLTIP);
+                toolTip1.Show("Value Name", PostValueName, 0, 0, Constants.VISIBLE_TIME_FOR_TOOLTIP);
             }
         }
         private void PostValueData_Enter(object sender, EventArgs e)
         {
             if (string.IsNullOrWhiteSpace(PostValueData.Text))
             {
-                TextBox senderTextBox = (TextBox)sender;
-                toolTip1.Show("Value Data", senderTextBox, 0, 0, Constants.VISIBLE_TIME_FOR_TOOLTIP);
+                toolTip1.Show("Value Data", PostValueData, 0, 0, Constants.VISIBLE_TIME_FOR_TOOLTIP);
             }
         }
 
