@@ -20,7 +20,7 @@ namespace SelmeTor
         public CommandLineArguments commandLineArguments;
 
         /// <summary>
-        /// 0 device level, 1 global credentials, 2 user level.
+        /// An ExecutionContext value: 0 device level, 1 global credentials, 2 user level.
         /// </summary>
         public int ExecutionContext;
     }

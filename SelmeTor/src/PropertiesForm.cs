@@ -186,13 +186,13 @@ namespace SelmeTor
                 {
                     CommandLineArgumentCheck.Checked = false;
                 }
-                // The codes are those written by SaveButton_Click. Any value other than 0 or 1 is
-                // shown as user level.
-                if (fileExists.ExecutionContext == 0)
+                // The codes are those written by SaveButton_Click. Any value other than DeviceLevel
+                // or GlobalAttributes is shown as user level.
+                if (fileExists.ExecutionContext == (int)ExecutionContext.DeviceLevel)
                 {
                     DeviceLevel.Checked = true;
                 }
-                else if (fileExists.ExecutionContext == 1)
+                else if (fileExists.ExecutionContext == (int)ExecutionContext.GlobalAttributes)
                 {
                     GlobalCredentials.Checked = true;
                 }
@@ -548,27 +548,27 @@ namespace SelmeTor
                     return;
                 }
             }
-            // ExecutionContext codes are 0 for device, 1 for global credentials and 2 for user.
+            // Global Credentials is saved as ExecutionContext.GlobalAttributes.
             if (DeviceLevel.Checked)
             {
                 MimeTro.GlobalCredentialsIsCheckedFlag = 0;
-                fileProperties.ExecutionContext = 0;
+                fileProperties.ExecutionContext = (int)ExecutionContext.DeviceLevel;
             }
             else if (UserLevel.Checked)
             {
                 MimeTro.GlobalCredentialsIsCheckedFlag = 0;
-                fileProperties.ExecutionContext = 2;
+                fileProperties.ExecutionContext = (int)ExecutionContext.UserLevel;
             }
             else if (GlobalCredentials.Checked && string.IsNullOrWhiteSpace(username))
             {
                 MessageBox.Show(this, Properties.Resources.EMPTY_CREDENTIALS_WARNING, "Credentials Required!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 MimeTro.GlobalCredentialsIsCheckedFlag = 1;
-                fileProperties.ExecutionContext = 1;
+                fileProperties.ExecutionContext = (int)ExecutionContext.GlobalAttributes;
             }
             else if (GlobalCredentials.Checked)
             {
                 MimeTro.GlobalCredentialsIsCheckedFlag = 0;
-                fileProperties.ExecutionContext = 1;
+                fileProperties.ExecutionContext = (int)ExecutionContext.GlobalAttributes;
             }
 
             // Any stored entry for this file name is removed before the new object is added, so
