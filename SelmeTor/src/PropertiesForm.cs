@@ -7,7 +7,7 @@ namespace SelmeTor
 {
     public class PropertiesForm : Form
     {
-        FileProperties fileExists;
+        FileProperties storedFileProperties;
         private System.ComponentModel.IContainer components;
         private CheckBox PreExecutionCheckbox;
         private CheckBox PostExecutionCheckbox;
@@ -71,35 +71,35 @@ namespace SelmeTor
 
         private void UpdateStoredProperties(string filename)
         {
-            // fileExists holds the saved entry for this file, or null if none has been saved yet.
-            fileExists = CheckIfFileExists(filename);
-            if (fileExists != null)
+            // storedFileProperties holds the saved entry for this file, or null if none has been saved yet.
+            storedFileProperties = CheckIfFileExists(filename);
+            if (storedFileProperties != null)
             {
-                if (fileExists.preCheck != null)
+                if (storedFileProperties.preCheck != null)
                 {
                     PreExecutionCheckbox.Checked = true;
                     // If a stored check has more than one type set, each later block overwrites
                     // the earlier ones. The dialog therefore shows the last non-null type in the
                     // order file, folder, service, registry.
-                    if (fileExists.preCheck.fileType != null)
+                    if (storedFileProperties.preCheck.fileType != null)
                     {
                         PreExecutionComboBox.SelectedIndex = 0;
-                        PreExecutionPath.Text = fileExists.preCheck.fileType.FilePath;
-                        PreExecutionCheckFailure.SelectedIndex = fileExists.preCheck.fileType.ActionOnCheckFailure;
+                        PreExecutionPath.Text = storedFileProperties.preCheck.fileType.FilePath;
+                        PreExecutionCheckFailure.SelectedIndex = storedFileProperties.preCheck.fileType.ActionOnCheckFailure;
                     }
-                    if (fileExists.preCheck.folderType != null)
+                    if (storedFileProperties.preCheck.folderType != null)
                     {
                         PreExecutionComboBox.SelectedIndex = 1;
-                        PreExecutionPath.Text = fileExists.preCheck.folderType.FolderPath;
-                        PreExecutionCheckFailure.SelectedIndex = fileExists.preCheck.folderType.ActionOnCheckFailure;
+                        PreExecutionPath.Text = storedFileProperties.preCheck.folderType.FolderPath;
+                        PreExecutionCheckFailure.SelectedIndex = storedFileProperties.preCheck.folderType.ActionOnCheckFailure;
                     }
-                    if (fileExists.preCheck.serviceType != null)
+                    if (storedFileProperties.preCheck.serviceType != null)
                     {
                         PreExecutionComboBox.SelectedIndex = 3;
-                        PreExecutionPath.Text = fileExists.preCheck.serviceType.ServiceName;
-                        PreExecutionCheckFailure.SelectedIndex = fileExists.preCheck.serviceType.ActionOnCheckFailure;
+                        PreExecutionPath.Text = storedFileProperties.preCheck.serviceType.ServiceName;
+                        PreExecutionCheckFailure.SelectedIndex = storedFileProperties.preCheck.serviceType.ActionOnCheckFailure;
                     }
-                    if (fileExists.preCheck.registryType != null)
+                    if (storedFileProperties.preCheck.registryType != null)
                     {
                         // The fields are toggled here as well as in
                         // PreExecutionComboBox_SelectedIndexChanged, because that handler does not
@@ -109,10 +109,10 @@ namespace SelmeTor
                         PreValueName.Show();
                         PreValueData.Show();
                         PreExecutionComboBox.SelectedIndex = 2;
-                        PreRegistryKey.Text = fileExists.preCheck.registryType.RegistryKey;
-                        PreValueName.Text = fileExists.preCheck.registryType.ValueName;
-                        PreValueData.Text = fileExists.preCheck.registryType.ValueData;
-                        PreExecutionCheckFailure.SelectedIndex = fileExists.preCheck.registryType.ActionOnCheckFailure;
+                        PreRegistryKey.Text = storedFileProperties.preCheck.registryType.RegistryKey;
+                        PreValueName.Text = storedFileProperties.preCheck.registryType.ValueName;
+                        PreValueData.Text = storedFileProperties.preCheck.registryType.ValueData;
+                        PreExecutionCheckFailure.SelectedIndex = storedFileProperties.preCheck.registryType.ActionOnCheckFailure;
                     }
                 }
                 else
@@ -121,32 +121,32 @@ namespace SelmeTor
                     PreExecutionComboBox.SelectedIndex = 0;
                     PreExecutionCheckFailure.SelectedIndex = 0;
                 }
-                if (fileExists.postCheck != null)
+                if (storedFileProperties.postCheck != null)
                 {
                     // Setting Checked to true raises PostExecutionCheckbox_CheckedChanged, which
                     // enables the related controls. This happens only when the value actually
                     // changes.
                     PostExecutionCheckbox.Checked = true;
                     // The same last-wins order applies here, ending with the process exit code.
-                    if (fileExists.postCheck.fileType != null)
+                    if (storedFileProperties.postCheck.fileType != null)
                     {
                         PostExecutionComboBox.SelectedIndex = 0;
-                        PostExecutionPath.Text = fileExists.postCheck.fileType.FilePath;
-                        PostExecutionCheckFailure.SelectedIndex = fileExists.postCheck.fileType.ActionOnCheckFailure;
+                        PostExecutionPath.Text = storedFileProperties.postCheck.fileType.FilePath;
+                        PostExecutionCheckFailure.SelectedIndex = storedFileProperties.postCheck.fileType.ActionOnCheckFailure;
                     }
-                    if (fileExists.postCheck.folderType != null)
+                    if (storedFileProperties.postCheck.folderType != null)
                     {
                         PostExecutionComboBox.SelectedIndex = 1;
-                        PostExecutionPath.Text = fileExists.postCheck.folderType.FolderPath;
-                        PostExecutionCheckFailure.SelectedIndex = fileExists.postCheck.folderType.ActionOnCheckFailure;
+                        PostExecutionPath.Text = storedFileProperties.postCheck.folderType.FolderPath;
+                        PostExecutionCheckFailure.SelectedIndex = storedFileProperties.postCheck.folderType.ActionOnCheckFailure;
                     }
-                    if (fileExists.postCheck.serviceType != null)
+                    if (storedFileProperties.postCheck.serviceType != null)
                     {
                         PostExecutionComboBox.SelectedIndex = 3;
-                        PostExecutionPath.Text = fileExists.postCheck.serviceType.ServiceName;
-                        PostExecutionCheckFailure.SelectedIndex = fileExists.postCheck.serviceType.ActionOnCheckFailure;
+                        PostExecutionPath.Text = storedFileProperties.postCheck.serviceType.ServiceName;
+                        PostExecutionCheckFailure.SelectedIndex = storedFileProperties.postCheck.serviceType.ActionOnCheckFailure;
                     }
-                    if (fileExists.postCheck.registryType != null)
+                    if (storedFileProperties.postCheck.registryType != null)
                     {
                         // This is toggled directly for the same reason as the pre-check registry
                         // fields.
@@ -155,20 +155,20 @@ namespace SelmeTor
                         PostValueName.Show();
                         PostValueData.Show();
                         PostExecutionComboBox.SelectedIndex = 2;
-                        PostRegistryKey.Text = fileExists.postCheck.registryType.RegistryKey;
-                        PostValueName.Text = fileExists.postCheck.registryType.ValueName;
-                        PostValueData.Text = fileExists.postCheck.registryType.ValueData;
-                        PostExecutionCheckFailure.SelectedIndex = fileExists.postCheck.registryType.ActionOnCheckFailure;
+                        PostRegistryKey.Text = storedFileProperties.postCheck.registryType.RegistryKey;
+                        PostValueName.Text = storedFileProperties.postCheck.registryType.ValueName;
+                        PostValueData.Text = storedFileProperties.postCheck.registryType.ValueData;
+                        PostExecutionCheckFailure.SelectedIndex = storedFileProperties.postCheck.registryType.ActionOnCheckFailure;
                     }
-                    if (fileExists.postCheck.processExitCode != null)
+                    if (storedFileProperties.postCheck.processExitCode != null)
                     {
                         // SelectedIndex must be set before Text here. Moving to index 4 raises
                         // PostExecutionComboBox_SelectedIndexChanged, which writes "0" into the
                         // box, and the stored exit code has to overwrite that value, not be
                         // overwritten by it.
                         PostExecutionComboBox.SelectedIndex = 4;
-                        PostExecutionPath.Text = fileExists.postCheck.processExitCode.ExitCodeValue.ToString();
-                        PostExecutionCheckFailure.SelectedIndex = fileExists.postCheck.processExitCode.ActionOnCheckFailure;
+                        PostExecutionPath.Text = storedFileProperties.postCheck.processExitCode.ExitCodeValue.ToString();
+                        PostExecutionCheckFailure.SelectedIndex = storedFileProperties.postCheck.processExitCode.ActionOnCheckFailure;
                     }
                 }
                 else
@@ -177,10 +177,10 @@ namespace SelmeTor
                     PostExecutionComboBox.SelectedIndex = 0;
                     PostExecutionCheckFailure.SelectedIndex = 0;
                 }
-                if (fileExists.commandLineArguments != null)
+                if (storedFileProperties.commandLineArguments != null)
                 {
                     CommandLineArgumentCheck.Checked = true;
-                    CommandLineArguments.Text = fileExists.commandLineArguments.CommandLineArgument;
+                    CommandLineArguments.Text = storedFileProperties.commandLineArguments.CommandLineArgument;
                 }
                 else
                 {
@@ -188,11 +188,11 @@ namespace SelmeTor
                 }
                 // The codes are those written by SaveButton_Click. Any value other than DeviceLevel
                 // or GlobalAttributes is shown as user level.
-                if (fileExists.ExecutionContext == (int)ExecutionContext.DeviceLevel)
+                if (storedFileProperties.ExecutionContext == (int)ExecutionContext.DeviceLevel)
                 {
                     DeviceLevel.Checked = true;
                 }
-                else if (fileExists.ExecutionContext == (int)ExecutionContext.GlobalAttributes)
+                else if (storedFileProperties.ExecutionContext == (int)ExecutionContext.GlobalAttributes)
                 {
                     GlobalCredentials.Checked = true;
                 }
